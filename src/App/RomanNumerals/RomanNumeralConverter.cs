@@ -1,4 +1,5 @@
 using System;
+using JkbwinuxfxxSKCnrRLW;
 namespace App.RomanNumerals
 {
 	internal partial class RomanNumeralConverter : SearchBase

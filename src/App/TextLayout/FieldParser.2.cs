@@ -500,9 +500,8 @@ namespace App.TextLayout {
                 }
               }
             } else if ( shapeType == 20 && !lineVisible ) {
-              LayoutState.LnWMxCLQE0[ shapeIndex ].cvwub9iHy |= 262144;
               if ( shapeIndex > 0 ) {
-                RenderConstants.NANh1kErLQ( ref LayoutState.LnWMxCLQE0[ shapeIndex ].cvwub9iHy, 262144 );
+                LayoutState.LnWMxCLQE0[ shapeIndex ].cvwub9iHy |= 262144;
               }
             }
           } else if ( ElXDPeYeOR( propertyName, "lineDashing" ) == 0 ) {

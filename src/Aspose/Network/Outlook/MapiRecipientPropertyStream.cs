@@ -1,6 +1,5 @@
 using System.Text;
 using System.IO;
-using Aspose.Network.Mime.Headers;
 
 namespace Aspose.Network.Outlook
 {

@@ -1,7 +1,3 @@
-using Aspose.Network.Mime;
-using Aspose.Network.Mime.Headers;
-using Aspose.Network.Outlook.PropertyHandler;
-
 namespace Aspose.Network.Outlook
 {
 	/// <summary>
