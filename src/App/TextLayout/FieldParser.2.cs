@@ -186,7 +186,7 @@ namespace App.TextLayout {
             if ( ElXDPeYeOR( propertyName, "pVerticies" ) == 0 ) {
               // The first field gives the vertex count and the second gives the path kind. Kind 2
               // gives type 20 and kind 4 gives type 1.
-              string[] parts = text.Split( new char[] { ';', '(', ')', ',', ' ' } );
+              string[] parts = text.Split( new char[] { ';', '(', ')', ',', ' ' }, System.StringSplitOptions.RemoveEmptyEntries );
               if ( parts.Length >= 2 ) {
                 int vertexCount = aFyKlXnaNU( parts[ 0 ] );
                 int pathKind = aFyKlXnaNU( parts[ 1 ] );
