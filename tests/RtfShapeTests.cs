@@ -111,7 +111,9 @@ namespace Library.Tests
 		public void WatermarkTakesItsPictureOutOfTheTextAdjusted()
 		{
 			string png = RtfPictureTests.Hex(RtfPictureTests.Encode(4, 4, ImageFormat.Png));
-			LayoutState document = RtfReader.Read(Shape(Place, "shapeType=75", @"pib={\pict\pngblip " + png + "}", "pictureBrightness=16384", "wzName=WordPictureWatermark3"));
+			LayoutState document = RtfReader.Read(Shape(Place, "shapeType=75", @"pib={\pict\pngblip " + png + "}", "pictureBrightness=16384", "wzName=WordPictureWatermark3") + @"{\pict\pngblip " + png + "}");
+			Assert.Equal(1, document.ShapeCount);
+			Assert.Equal(2, document.Objects.Count);
 			Assert.Equal(1, document.cqn);
 			Assert.Equal(4194304, document.LnWMxCLQE0[1].cvwub9iHy & 4194304);
 			Assert.True(document.cqo);

@@ -21,6 +21,8 @@ namespace App.TextLayout
 				}
 				if (cursor.uuFUXYDrM == "pict")
 				{
+					// Bit 16384 outlives a shape's group; a picture out here belongs to no shape.
+					RenderConstants.NANh1kErLQ(ref cursor.chh, 16384);
 					parser.ReadPicture(cursor);
 				}
 				else if (cursor.uuFUXYDrM == "shp")
