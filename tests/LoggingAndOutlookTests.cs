@@ -45,8 +45,8 @@ namespace Library.Tests
 			byte[] bytes = stream.ToBytes();
 			Assert.Equal(8 + 16 + 16, bytes.Length);
 			Assert.Equal(new byte[8], Sub(bytes, 0, 8));
-			Assert.Equal(new byte[] { 0x0B, 0, 0x40, 0x3A, 2, 0, 0, 0, 0, 0, 0, 0, 0, 0, 0, 1 }, Sub(bytes, 8, 16));
-			Assert.Equal(new byte[] { 0x03, 0, 0xFE, 0x0F, 6, 0, 0, 0, 0, 0, 0, 0, 6, 0, 0, 0 }, Sub(bytes, 24, 16));
+			Assert.Equal(new byte[] { 0x0B, 0, 0x40, 0x3A, 2, 0, 0, 0, 1, 0, 0, 0, 0, 0, 0, 0 }, Sub(bytes, 8, 16));
+			Assert.Equal(new byte[] { 0x03, 0, 0xFE, 0x0F, 6, 0, 0, 0, 6, 0, 0, 0, 0, 0, 0, 0 }, Sub(bytes, 24, 16));
 		}
 
 		[Fact]

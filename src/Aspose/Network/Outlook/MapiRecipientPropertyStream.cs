@@ -42,13 +42,13 @@ namespace Aspose.Network.Outlook
 				}
 
 				stream.WriteByte(0);
-				// Zero padding comes before the data, so a 4-byte value gets 4 leading zeros,
-				// giving 16 bytes per entry.
+				// The data comes first, then zero padding up to 8 bytes, so a 4-byte value gets
+				// 4 trailing zeros, giving 16 bytes per entry.
+				stream.Write(propertyValue.Data, 0, propertyValue.Data.Length);
 				for (int i = 8 - propertyValue.Data.Length; i > 0; i--)
 				{
 					stream.WriteByte(0);
 				}
-				stream.Write(propertyValue.Data, 0, propertyValue.Data.Length);
 			}
 
 			return stream;
