@@ -134,6 +134,17 @@ namespace Library.Tests
 			parser.TokenizeRtf(cursor);
 			parser.TokenizeRtf(cursor);
 			Assert.Equal(1, parser.ReadShape(cursor));
+
+			cursor = new RenderConstants.Cursor(@"{\rtf1{\shp{\*\shpinst\shpleft0}}}");
+			RenderConstants.bJvZwXtH6J = cursor;
+			for (int token = 0; token < 4; token++)
+			{
+				parser.TokenizeRtf(cursor);
+			}
+			cursor.chj[1].mOph2ETbs0 |= 536870912;
+			Assert.Equal(0, parser.ReadShape(cursor));
+			Assert.Equal(180, cursor.chj[0].sOHhFEMst0.IyHMjDgGZ);
+			Assert.Equal(0, cursor.chj[1].sOHhFEMst0.IyHMjDgGZ);
 		}
 	}
 }

@@ -56,7 +56,7 @@ namespace App.TextLayout {
       RenderConstants.NANh1kErLQ( ref cursor.chi, 8 );
       int firstLevel = cursor.cho;
       for ( int level = firstLevel; level <= cursor.xli3pGqNU; level++ ) {
-        if ( XDGtLL6XPo( states[ depth ].mOph2ETbs0 & 536870912 ) ) {
+        if ( XDGtLL6XPo( states[ level ].mOph2ETbs0 & 536870912 ) ) {
           continue;
         }
         states[ level ].sOHhFEMst0.nI6QmQBfe = 0;

@@ -272,7 +272,12 @@ namespace App.TextLayout
 			}
 			picture.DataLength = length;
 			picture.Data = ResizeArray(picture.Data, length);
-			UngetChar(cursor);
+			// The character that stopped the reader is pushed back; a \bin count is met with no
+			// such character.
+			if (binaryLength <= 0 || length < binaryLength)
+			{
+				UngetChar(cursor);
+			}
 		}
 
 		private bool CreatePicture(RenderConstants.Cursor cursor, ref RenderConstants.InputBuffer picture, int startDepth)
@@ -313,9 +318,10 @@ namespace App.TextLayout
 				{
 					return false;
 				}
+				IntPtr bits = IntPtr.Zero;
 				try
 				{
-					IntPtr bits = Marshal.AllocCoTaskMem(length);
+					bits = Marshal.AllocCoTaskMem(length);
 					Marshal.Copy(picture.Data, 0, bits, length);
 					// Bitmap built over scan0 keeps using that memory, so the pointer is stored in
 					// picture.Bits rather than freed here.
@@ -324,6 +330,7 @@ namespace App.TextLayout
 				}
 				catch (Exception)
 				{
+					Marshal.FreeCoTaskMem(bits);
 					return false;
 				}
 			}
@@ -434,17 +441,19 @@ namespace App.TextLayout
 		private byte[] BuildBitmapFile(byte[] data)
 		{
 			BitmapInfoHeader infoHeader = default(BitmapInfoHeader);
+			IntPtr buffer = IntPtr.Zero;
 			try
 			{
-				IntPtr buffer = Marshal.AllocCoTaskMem(Marshal.SizeOf(infoHeader));
-				// Data shorter than the header makes the copy throw, and the method then returns
-				// null.
+				buffer = Marshal.AllocCoTaskMem(Marshal.SizeOf(infoHeader));
+				// Data shorter than the header makes the copy throw, and the method then frees the
+				// buffer and returns null.
 				Marshal.Copy(data, 0, buffer, Marshal.SizeOf(infoHeader));
 				infoHeader = (BitmapInfoHeader)Marshal.PtrToStructure(buffer, typeof(BitmapInfoHeader));
 				Marshal.FreeCoTaskMem(buffer);
 			}
 			catch (Exception)
 			{
+				Marshal.FreeCoTaskMem(buffer);
 				return null;
 			}
 			int headerSize = infoHeader.Size;
