@@ -71,6 +71,18 @@ namespace Library.Tests
 		{
 			Assert.Equal(360, Parse("font-size: 18pt; letter-spacing: 1em").diz);
 			Assert.Equal(120, Parse("letter-spacing: 0.5em").diz);
+
+			System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+			try
+			{
+				Assert.Equal(120, Parse("letter-spacing: 0.5em").diz);
+				Assert.Equal(0, Parse("letter-spacing: em").diz);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 
 		[Fact]

@@ -152,15 +152,17 @@ namespace CssParsing
 					}
 					else if (w0mpYUQqi(DecodeTables.TJAYQX4ZsQ.Substring(spacingLength - 2), "em"))
 					{
-						// Em spacing uses the font-size found earlier in this same text, read
-						// through Math.Abs. Font-size must therefore stay parsed before
-						// letter-spacing.
+						// Em spacing uses the font-size found earlier in this same text; a
+						// percentage, stored negated, scales the default font. Font-size must
+						// therefore stay parsed before letter-spacing. The number is read with a
+						// point for decimals, and one that does not read gives 0.
 						DecodeTables.TJAYQX4ZsQ = DecodeTables.TJAYQX4ZsQ.Substring(0, spacingLength - 2);
-						double ems = System.Convert.ToDouble(DecodeTables.TJAYQX4ZsQ);
+						double ems;
+						double.TryParse(DecodeTables.TJAYQX4ZsQ, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out ems);
 						int fontSize;
 						if (C9ih2OU8Gh(declaration.bPIQqlqkr & 64))
 						{
-							fontSize = System.Math.Abs(declaration.ObQAdV1al);
+							fontSize = declaration.ObQAdV1al < 0 ? DecodeTables.xs5t0OODr5[0].A1VDXrsyd * 20 * -declaration.ObQAdV1al / 100 : declaration.ObQAdV1al;
 						}
 						else
 						{
