@@ -137,6 +137,6 @@ namespace Native.Ole {
 		public static extern bool GlobalUnlock(HandleRef handle);
 
 		[DllImport("ole32.dll", ExactSpelling = true, CharSet = CharSet.Auto)]
-		public static extern void ReleaseStgMedium(STGMEDIUM medium);
+		public static extern void ReleaseStgMedium(ref STGMEDIUM medium);
 	}
 }
