@@ -5,23 +5,23 @@ namespace App.RomanNumerals
 	internal partial class RomanNumeralConverter : SearchBase
 	{
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		internal string ToRoman(int num, bool flag)
+		internal string ToRoman(int num, bool upper)
 		{
 			string text = "";
-			int num2 = 1;
-			// Digits are consumed least significant first and prepended, with num2 as the
+			int position = 1;
+			// Digits are consumed least significant first and prepended, with position as the
 			// position; zero or negative input skips the loop and yields an empty string.
 			while (num > 0)
 			{
-				int num3 = num / 10;
-				int num4 = num - 10 * num3;
-				num = num3;
-				switch (num2)
+				int quotient = num / 10;
+				int digit = num - 10 * quotient;
+				num = quotient;
+				switch (position)
 				{
 				// Plain assignment works only because text is still empty at the first digit. A
 				// zero digit adds nothing here.
 				case 1:
-					switch (num4)
+					switch (digit)
 					{
 					case 1:
 						text = "I";
@@ -53,7 +53,7 @@ namespace App.RomanNumerals
 					}
 					break;
 				case 2:
-					switch (num4)
+					switch (digit)
 					{
 					case 1:
 						text = "X" + text;
@@ -85,7 +85,7 @@ namespace App.RomanNumerals
 					}
 					break;
 				case 3:
-					switch (num4)
+					switch (digit)
 					{
 					case 1:
 						text = "C" + text;
@@ -117,20 +117,20 @@ namespace App.RomanNumerals
 					}
 					break;
 				case 4:
-					while (num4-- > 0)
+					while (digit-- > 0)
 					{
 						text = "M" + text;
 					}
 					break;
 				// Each digit past thousands adds one "!" whatever its value, even zero. 12345 with
-				// flag set gives "!MMCCCXLV".
+				// upper case gives "!MMCCCXLV".
 				default:
 					text = "!" + text;
 					break;
 				}
-				num2++;
+				position++;
 			}
-			if (!flag)
+			if (!upper)
 			{
 				text = text.ToLower();
 			}
