@@ -33,10 +33,10 @@ namespace Example
 				+ @"{\sp{\sn lineWidth}{\sv 25400}}}}}";
 			LayoutState document = RtfReader.Read(rtf);
 			LayoutState.TileInfo picture = document.Tiles[document.Objects[0].Tile];
-			Console.WriteLine("Picture: {0} x {1} pixels, shown {2} x {3} twips", picture.H6tGdFA2M, picture.GbUbM0If4, picture.Width, picture.Height);
-			LayoutState.ShapeEntry shape = document.LnWMxCLQE0[document.ShapeCount];
+			Console.WriteLine("Picture: {0} x {1} pixels, shown {2} x {3} twips", picture.PixelWidth, picture.PixelHeight, picture.Width, picture.Height);
+			LayoutState.ShapeEntry shape = document.Shapes[document.ShapeCount];
 			Console.WriteLine("Shape: left {0}, top {1}, width {2}, height {3} twips; fill {4}, line {5}, line width {6} twips",
-				shape.XJhYOlAFp, shape.nrwDUaqsV, shape.y0Upjp0yF, shape.IsbQZWB7U, shape.TfFvQ4aDG.Name, shape.Rpc1NdNtX.Name, shape.W0SacaJDj);
+				shape.Left, shape.Top, shape.Width, shape.Height, shape.FillColor.Name, shape.LineColor.Name, shape.LineWidth);
 
 			string css = "font-family: Georgia, serif; font-size: 14pt; color: #008000; margin-left: 10%; border: 2px solid navy";
 			CssHelpers.StyleDeclaration style;

@@ -47,13 +47,13 @@ namespace Library.Tests
 		{
 			LayoutState document = RtfReader.Read(@"{\rtf1 text {\pict\pngblip\picw20\pich10 " + Hex(Encode(20, 10, ImageFormat.Png)) + "} more}");
 			LayoutState.TileInfo tile = OnlyPicture(document);
-			Assert.Equal(20, tile.H6tGdFA2M);
-			Assert.Equal(10, tile.GbUbM0If4);
+			Assert.Equal(20, tile.PixelWidth);
+			Assert.Equal(10, tile.PixelHeight);
 			Assert.Equal(300, tile.Width);
 			Assert.Equal(150, tile.Height);
 			Assert.Equal(Color.Red.ToArgb(), ((Bitmap)tile.Image).GetPixel(0, 0).ToArgb());
-			Assert.Equal(0, document.WyeNhGQe65);
-			Assert.Equal("\uFFFC", document.E0VcU8vuLN[0].Text);
+			Assert.Equal(0, document.CurrentObject);
+			Assert.Equal("\uFFFC", document.Lines[0].Text);
 		}
 
 		[Fact]
@@ -63,7 +63,7 @@ namespace Library.Tests
 			char[] raw = Array.ConvertAll(jpeg, b => (char)b);
 			LayoutState document = RtfReader.Read(@"{\pict\jpegblip\picwgoal1000\pichgoal500\bin" + jpeg.Length + " " + new string(raw) + "}");
 			LayoutState.TileInfo tile = OnlyPicture(document);
-			Assert.Equal(8, tile.H6tGdFA2M);
+			Assert.Equal(8, tile.PixelWidth);
 			Assert.Equal(1000, tile.Width);
 			Assert.Equal(500, tile.Height);
 
@@ -71,13 +71,13 @@ namespace Library.Tests
 			byte[] dib = new byte[bmp.Length - 14];
 			Array.Copy(bmp, 14, dib, 0, dib.Length);
 			tile = OnlyPicture(RtfReader.Read(@"{\pict\dibitmap0\picscalex50\picscaley200 " + Hex(dib) + "}"));
-			Assert.Equal(6, tile.H6tGdFA2M);
+			Assert.Equal(6, tile.PixelWidth);
 			Assert.Equal(45, tile.Width);
 			Assert.Equal(90, tile.Height);
 
 			tile = OnlyPicture(RtfReader.Read(@"{\pict\wbitmap0\picw16\pich2\wbmbitspixel1\wbmplanes1\wbmwidthbytes4 ff00ff00 ff00ff00}"));
 			Assert.Equal(PixelFormat.Format1bppIndexed, tile.Image.PixelFormat);
-			Assert.Equal(16, tile.H6tGdFA2M);
+			Assert.Equal(16, tile.PixelWidth);
 
 			// A Windows metafile: its header and end record; the GDI stand-in gives it a handle.
 			tile = OnlyPicture(RtfReader.Read(@"{\pict\wmetafile8\picw2000\pich1000 0100090000030c000000000003000000000003000000 0000}"));

@@ -28,19 +28,19 @@ namespace App.Rendering
 		/// <summary>
 		/// The shape table, its count and the current entry.
 		/// </summary>
-		internal ShapeEntry[] LnWMxCLQE0 = new ShapeEntry[8];
+		internal ShapeEntry[] Shapes = new ShapeEntry[8];
 		internal int ShapeCount;
-		internal int dQXxLfV1mv;
+		internal int CurrentShape;
 		/// <summary>
 		/// The lines and their count.
 		/// </summary>
-		internal LineInfo[] E0VcU8vuLN = new LineInfo[8];
-		internal int cmi;
+		internal LineInfo[] Lines = new LineInfo[8];
+		internal int LineCount;
 		/// <summary>
 		/// The objects and the current one, -1 when none.
 		/// </summary>
 		internal List<ObjectInfo> Objects = new List<ObjectInfo>();
-		internal int WyeNhGQe65 = -1;
+		internal int CurrentObject = -1;
 		/// <summary>
 		/// The named pictures; an index is 1-based.
 		/// </summary>
@@ -48,25 +48,25 @@ namespace App.Rendering
 		/// <summary>
 		/// The character that stands for an object in a line.
 		/// </summary>
-		internal char nLMMMwedxc = '\uFFFC';
+		internal char ObjectChar = '\uFFFC';
 		/// <summary>
 		/// The watermark's shape table entry, and its image adjusted for brightness and contrast.
 		/// </summary>
-		internal int cqn;
-		internal bool cqo;
-		internal Image TWqiOqyYfe;
+		internal int WatermarkShape;
+		internal bool WatermarkAdjusted;
+		internal Image AdjustedImage;
 		internal int cph;
 		internal int cqa;
 		internal int hRuJEMLrfN;
 		internal Color X23cQoCmPP;
 		internal Color vHtQEwDe3v;
 
-		internal void baDYwFXVee(int index, bool append, ref string description)
+		internal void SetDescription(int index, bool append, ref string description)
 		{
 			Objects[index].Description = append ? Objects[index].Description + description : description;
 		}
 
-		internal void csy(int index, bool append, ref string name)
+		internal void SetPictureName(int index, bool append, ref string name)
 		{
 			PictureNames[index - 1] = append ? PictureNames[index - 1] + name : name;
 		}
@@ -81,13 +81,13 @@ namespace App.Rendering
 			/// </summary>
 			internal int Width;
 			internal int Height;
-			internal int H6tGdFA2M;
-			internal int GbUbM0If4;
+			internal int PixelWidth;
+			internal int PixelHeight;
 			/// <summary>
 			/// Flags (128: a drawn shape), and that shape's table entry.
 			/// </summary>
-			internal int chc;
-			internal int sV8KuYpjI;
+			internal int Flags;
+			internal int Shape;
 		}
 
 		/// <summary>
@@ -95,39 +95,39 @@ namespace App.Rendering
 		/// </summary>
 		internal struct ShapeEntry
 		{
-			internal bool VqCt5BN2Q;
-			internal int XJhYOlAFp;
-			internal int UmvrgaZDF;
-			internal int nrwDUaqsV;
-			internal int y0Upjp0yF;
-			internal int IsbQZWB7U;
-			internal Color Rpc1NdNtX;
-			internal Color TfFvQ4aDG;
-			internal int O7ORgcBiD;
-			internal int W0SacaJDj;
-			internal int cvwub9iHy;
-			internal int xli3pGqNU;
-			internal int NUhBnOYTw;
-			internal int sy5LJXaNe;
+			internal bool InUse;
+			internal int Left;
+			internal int BaseLeft;
+			internal int Top;
+			internal int Width;
+			internal int Height;
+			internal Color LineColor;
+			internal Color FillColor;
+			internal int Filled;
+			internal int LineWidth;
+			internal int Flags;
+			internal int Arrowheads;
+			internal int AdjustValue;
+			internal int Adjust2Value;
 			/// <summary>
 			/// The tile of its picture, and of its fill picture.
 			/// </summary>
-			internal int NilMcdEuT;
-			internal int cgd;
+			internal int Tile;
+			internal int FillTile;
 		}
 
 		/// <summary>
-		/// A line: its text, and its tiles. chu is 1 for a line that holds one object, and
-		/// leaDmtPJh is then its shape table entry.
+		/// A line: its text, and its tiles. ObjectCount is 1 for a line that holds one object, and
+		/// Shape is then its shape table entry.
 		/// </summary>
 		internal struct LineInfo
 		{
 			internal string Text;
 			internal int[] Tiles;
-			internal int chu;
-			internal int leaDmtPJh;
-			internal int cbCKMPUZd;
-			internal int xwYYAgDpT;
+			internal int ObjectCount;
+			internal int Shape;
+			internal int Flags;
+			internal int Width;
 		}
 
 		internal class ObjectInfo

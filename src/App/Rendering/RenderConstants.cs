@@ -9,12 +9,12 @@ namespace App.Rendering
 		/// <summary>
 		/// The default fill colour of a text box.
 		/// </summary>
-		internal static Color jccX3ebnr0 = Color.White;
+		internal static Color DefaultTextBoxFill = Color.White;
 
 		/// <summary>
 		/// The context passed to ParseRtfToken: the cursor being read.
 		/// </summary>
-		internal static Cursor bJvZwXtH6J;
+		internal static Cursor DefaultContext;
 
 		internal static string ResetBuffer(ref string buffer, int capacity)
 		{
@@ -22,7 +22,7 @@ namespace App.Rendering
 			return buffer;
 		}
 
-		internal static void NANh1kErLQ(ref int flags, int bits)
+		internal static void ClearBits(ref int flags, int bits)
 		{
 			flags &= ~bits;
 		}
@@ -42,44 +42,44 @@ namespace App.Rendering
 			/// <summary>
 			/// The group depth, and the state of each level.
 			/// </summary>
-			internal int xli3pGqNU;
-			internal CharacterInfo[] chj = new CharacterInfo[64];
+			internal int Depth;
+			internal CharacterInfo[] States = new CharacterInfo[64];
 			/// <summary>
 			/// The token: a group start, a group end, a control word, or text.
 			/// </summary>
-			internal bool UmvrgaZDF;
-			internal bool KdS7ixMmf;
-			internal bool cyE52nfcx;
+			internal bool IsGroupStart;
+			internal bool IsGroupEnd;
+			internal bool IsControlWord;
 			internal bool IsIgnorable;
 			/// <summary>
 			/// The control word's letters, or the text read.
 			/// </summary>
-			internal string uuFUXYDrM = "";
+			internal string Keyword = "";
 			internal int KeywordLength;
-			internal int iUyXUSNxr;
+			internal int Parameter;
 			internal long RawParameter;
 			/// <summary>
 			/// Text waiting to be put into the document, and its count of characters.
 			/// </summary>
-			internal string KQg6AjIJx = "";
-			internal int afqiIfhxA;
+			internal string TextBuffer = "";
+			internal int TextLength;
 			/// <summary>
 			/// The line and column of the object put into the document last.
 			/// </summary>
-			internal int chm;
-			internal int Z1RhtNOCkK;
+			internal int ObjectLine;
+			internal int ObjectColumn;
 			internal int Options;
-			internal int chh;
-			internal int chi;
-			internal int ZDT2i3LgW;
-			internal int cho;
-			internal GroupInfo chn;
+			internal int ShapeFlags;
+			internal int PictureFlags;
+			internal int FormatFlags;
+			internal int FirstLevel;
+			internal GroupInfo Group;
 			/// <summary>
-			/// The shape table entry of the picture read last in a shape; chi bit 8 is set with it.
+			/// The shape table entry of the picture read last in a shape; PictureFlags bit 8 is set with it.
 			/// </summary>
-			internal int u1Ihhknv5b;
-			internal int U9ugRqHVv;
-			internal int seghPFpVRH;
+			internal int PictureShape;
+			internal int TextBoxLevel;
+			internal int TextBoxShape;
 
 			internal Cursor(string text)
 			{
@@ -92,16 +92,16 @@ namespace App.Rendering
 		/// </summary>
 		internal struct CharacterInfo
 		{
-			internal FrameInfo sOHhFEMst0;
-			internal GroupInfo iIXhGN4Urn;
-			internal int mOph2ETbs0;
-			internal bool u1Ihhknv5b;
-			internal int o6yh1bI7mZ;
-			internal int hE3hHtEkPm;
-			internal int seghPFpVRH;
-			internal int puYh9QKl2U;
-			internal int C0oh8CgwSt;
-			internal int gh2hcP8IPb;
+			internal FrameInfo Frame;
+			internal GroupInfo Group;
+			internal int Flags;
+			internal bool IsOwned;
+			internal int ShapeOptions;
+			internal int ShapeLevel;
+			internal int ShapeFlags;
+			internal int ShapeIndex;
+			internal int TextLeft;
+			internal int TextRotation;
 		}
 
 		/// <summary>
@@ -109,22 +109,22 @@ namespace App.Rendering
 		/// </summary>
 		internal struct FrameInfo
 		{
-			internal int leaDmtPJh;
-			internal int v90hmtCJm;
-			internal int chr;
-			internal int xwYYAgDpT;
-			internal int F3Hb8Gl73;
-			internal int nI6QmQBfe;
-			internal Color FACUeKjFs;
-			internal Color chs;
-			internal int kdEZQVbAr;
+			internal int Options;
+			internal int Left;
+			internal int Top;
+			internal int Width;
+			internal int Height;
+			internal int LineWidth;
+			internal Color LineColor;
+			internal Color FillColor;
+			internal int Filled;
 			internal int IyHMjDgGZ;
-			internal int cbCKMPUZd;
-			internal int jTZfPr6gH;
-			internal int hOXNZmuZl;
-			internal int GApaqAemp;
-			internal int pXFTRtmQv;
-			internal int BV0xWxlOr;
+			internal int Wrap;
+			internal int WrapSide;
+			internal int ZOrder;
+			internal int Alignment;
+			internal int ShapeType;
+			internal int TileIndex;
 		}
 
 		/// <summary>
@@ -133,14 +133,14 @@ namespace App.Rendering
 		/// </summary>
 		internal struct GroupInfo
 		{
-			internal int vr1h01fwI;
-			internal int XJhYOlAFp;
-			internal int VqCt5BN2Q;
-			internal int BFyTp2Y9D;
-			internal int nrwDUaqsV;
-			internal int y0Upjp0yF;
-			internal int BYSdWrl5L;
-			internal int IsbQZWB7U;
+			internal int Left;
+			internal int Top;
+			internal int Width;
+			internal int Height;
+			internal int OriginX;
+			internal int OriginY;
+			internal int UnitWidth;
+			internal int UnitHeight;
 		}
 
 		/// <summary>

@@ -27,7 +27,7 @@ namespace App.TextLayout
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal int ReadPicture(RenderConstants.Cursor cursor)
 		{
-			int startDepth = cursor.xli3pGqNU;
+			int startDepth = cursor.Depth;
 			int binaryLength = 0;
 			bool pictureRead = false;
 			bool isBinary = false;
@@ -37,15 +37,15 @@ namespace App.TextLayout
 			picture.Kind = -1;
 			while (TokenizeRtf(cursor))
 			{
-				if (cursor.UmvrgaZDF)
+				if (cursor.IsGroupStart)
 				{
 					continue;
 				}
-				if (cursor.KdS7ixMmf)
+				if (cursor.IsGroupEnd)
 				{
 					// Closing a nested group keeps reading; only a close below the starting depth
 					// ends the picture.
-					if (cursor.xli3pGqNU >= startDepth)
+					if (cursor.Depth >= startDepth)
 					{
 						continue;
 					}
@@ -54,9 +54,9 @@ namespace App.TextLayout
 					{
 						return 0;
 					}
-					if (!XDGtLL6XPo(cursor.chj[cursor.xli3pGqNU].sOHhFEMst0.leaDmtPJh & 8388608))
+					if (!IsSet(cursor.States[cursor.Depth].Frame.Options & 8388608))
 					{
-						ParseRtfToken(6, ref cursor.chj[cursor.xli3pGqNU], null, picture, RenderConstants.bJvZwXtH6J);
+						ParseRtfToken(6, ref cursor.States[cursor.Depth], null, picture, RenderConstants.DefaultContext);
 					}
 					else
 					{
@@ -65,23 +65,23 @@ namespace App.TextLayout
 						{
 							return 0;
 						}
-						if (!AttachPicture(ref cursor.chj[cursor.xli3pGqNU], picture, tileIndex))
+						if (!AttachPicture(ref cursor.States[cursor.Depth], picture, tileIndex))
 						{
 							return 0;
 						}
-						cursor.chj[cursor.xli3pGqNU].sOHhFEMst0.BV0xWxlOr = tileIndex;
+						cursor.States[cursor.Depth].Frame.TileIndex = tileIndex;
 						if (LayoutState.FrameCount > 0)
 						{
-							LayoutState.Tiles[tileIndex].Width = LayoutState.Frames[LayoutState.FrameCount].xwYYAgDpT;
-							LayoutState.Tiles[tileIndex].Height = LayoutState.Frames[LayoutState.FrameCount].F3Hb8Gl73;
+							LayoutState.Tiles[tileIndex].Width = LayoutState.Frames[LayoutState.FrameCount].Width;
+							LayoutState.Tiles[tileIndex].Height = LayoutState.Frames[LayoutState.FrameCount].Height;
 							ResizeTile(tileIndex, LayoutState.Tiles[tileIndex].Height, LayoutState.Tiles[tileIndex].Width, false);
 						}
 					}
-					if (LayoutState.WyeNhGQe65 >= 0 && description.Length > 0)
+					if (LayoutState.CurrentObject >= 0 && description.Length > 0)
 					{
-						LayoutState.baDYwFXVee(LayoutState.WyeNhGQe65, false, ref description);
+						LayoutState.SetDescription(LayoutState.CurrentObject, false, ref description);
 					}
-					cursor.KQg6AjIJx = RenderConstants.ResetBuffer(ref cursor.KQg6AjIJx, 16384);
+					cursor.TextBuffer = RenderConstants.ResetBuffer(ref cursor.TextBuffer, 16384);
 					return 0;
 				}
 				// After the data is decoded, tokens are skipped until the enclosing group closes.
@@ -89,16 +89,16 @@ namespace App.TextLayout
 				{
 					continue;
 				}
-				if (cursor.cyE52nfcx)
+				if (cursor.IsControlWord)
 				{
-					if (ElXDPeYeOR(cursor.uuFUXYDrM, "bin") != 0)
+					if (CompareKeyword(cursor.Keyword, "bin") != 0)
 					{
 						// An \sv value is kept as the description only when the preceding \sn
-						// named wzDescription. A positive cm3wMXEcv result ends parsing and is
+						// named wzDescription. A positive ReadText result ends parsing and is
 						// returned to the caller.
-						if (ElXDPeYeOR(cursor.uuFUXYDrM, "sv") == 0 && ElXDPeYeOR(propertyName, "wzDescription") == 0)
+						if (CompareKeyword(cursor.Keyword, "sv") == 0 && CompareKeyword(propertyName, "wzDescription") == 0)
 						{
-							int result = cm3wMXEcv(cursor, out description);
+							int result = ReadText(cursor, out description);
 							if (result > 0)
 							{
 								return result;
@@ -128,30 +128,30 @@ namespace App.TextLayout
 
 		private void ApplyPictureKeyword(RenderConstants.Cursor cursor, ref RenderConstants.InputBuffer picture, ref string propertyName)
 		{
-			if (ElXDPeYeOR(cursor.uuFUXYDrM, "wmetafile") == 0)
+			if (CompareKeyword(cursor.Keyword, "wmetafile") == 0)
 			{
 				picture.Kind = PictureKindMetafile;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "emfblip") == 0)
+			else if (CompareKeyword(cursor.Keyword, "emfblip") == 0)
 			{
 				picture.Kind = PictureKindEnhancedMetafile;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "dibitmap") == 0)
+			else if (CompareKeyword(cursor.Keyword, "dibitmap") == 0)
 			{
 				picture.Kind = PictureKindDib;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "wbitmap") == 0)
+			else if (CompareKeyword(cursor.Keyword, "wbitmap") == 0)
 			{
 				picture.Kind = PictureKindBitmap;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "jpegblip") == 0)
+			else if (CompareKeyword(cursor.Keyword, "jpegblip") == 0)
 			{
 				picture.Kind = PictureKindJpeg;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "pngblip") == 0)
+			else if (CompareKeyword(cursor.Keyword, "pngblip") == 0)
 			{
 				// Without this option, PNG data is not tagged and the cursor gets flag 4 instead.
-				if (XDGtLL6XPo(LayoutState.Options & 268435456))
+				if (IsSet(LayoutState.Options & 268435456))
 				{
 					picture.Kind = PictureKindPng;
 				}
@@ -160,77 +160,77 @@ namespace App.TextLayout
 					cursor.Options |= 4;
 				}
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "ssctl") == 0)
+			else if (CompareKeyword(cursor.Keyword, "ssctl") == 0)
 			{
 				picture.Kind = PictureKindControl;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "picw") == 0)
+			else if (CompareKeyword(cursor.Keyword, "picw") == 0)
 			{
-				picture.Width = cursor.iUyXUSNxr;
+				picture.Width = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "pich") == 0)
+			else if (CompareKeyword(cursor.Keyword, "pich") == 0)
 			{
-				picture.Height = cursor.iUyXUSNxr;
+				picture.Height = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "picwgoal") == 0)
+			else if (CompareKeyword(cursor.Keyword, "picwgoal") == 0)
 			{
-				picture.GoalWidth = cursor.iUyXUSNxr;
+				picture.GoalWidth = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "piccropl") == 0)
+			else if (CompareKeyword(cursor.Keyword, "piccropl") == 0)
 			{
-				picture.CropLeft = cursor.iUyXUSNxr;
+				picture.CropLeft = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "piccropr") == 0)
+			else if (CompareKeyword(cursor.Keyword, "piccropr") == 0)
 			{
-				picture.CropRight = cursor.iUyXUSNxr;
+				picture.CropRight = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "pichgoal") == 0)
+			else if (CompareKeyword(cursor.Keyword, "pichgoal") == 0)
 			{
-				picture.GoalHeight = cursor.iUyXUSNxr;
+				picture.GoalHeight = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "piccropt") == 0)
+			else if (CompareKeyword(cursor.Keyword, "piccropt") == 0)
 			{
-				picture.CropTop = cursor.iUyXUSNxr;
+				picture.CropTop = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "piccropb") == 0)
+			else if (CompareKeyword(cursor.Keyword, "piccropb") == 0)
 			{
-				picture.CropBottom = cursor.iUyXUSNxr;
+				picture.CropBottom = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "picscalex") == 0)
+			else if (CompareKeyword(cursor.Keyword, "picscalex") == 0)
 			{
-				picture.ScaleX = cursor.iUyXUSNxr;
+				picture.ScaleX = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "picscaley") == 0)
+			else if (CompareKeyword(cursor.Keyword, "picscaley") == 0)
 			{
-				picture.ScaleY = cursor.iUyXUSNxr;
+				picture.ScaleY = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "wbmbitspixel") == 0)
+			else if (CompareKeyword(cursor.Keyword, "wbmbitspixel") == 0)
 			{
-				picture.BitsPerPixel = cursor.iUyXUSNxr;
+				picture.BitsPerPixel = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "wbmplanes") == 0)
+			else if (CompareKeyword(cursor.Keyword, "wbmplanes") == 0)
 			{
-				picture.Planes = cursor.iUyXUSNxr;
+				picture.Planes = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "wbmwidthbytes") == 0)
+			else if (CompareKeyword(cursor.Keyword, "wbmwidthbytes") == 0)
 			{
-				picture.Stride = cursor.iUyXUSNxr;
+				picture.Stride = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "sspicalign") == 0)
+			else if (CompareKeyword(cursor.Keyword, "sspicalign") == 0)
 			{
-				picture.Alignment = cursor.iUyXUSNxr;
+				picture.Alignment = cursor.Parameter;
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "sn") == 0)
+			else if (CompareKeyword(cursor.Keyword, "sn") == 0)
 			{
-				cm3wMXEcv(cursor, out propertyName);
+				ReadText(cursor, out propertyName);
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "sv") == 0)
+			else if (CompareKeyword(cursor.Keyword, "sv") == 0)
 			{
-				H2lhitsHHn(cursor);
+				SkipGroup(cursor);
 			}
-			else if (ElXDPeYeOR(cursor.uuFUXYDrM, "picprop") != 0 && ElXDPeYeOR(cursor.uuFUXYDrM, "sp") != 0 && cursor.IsIgnorable)
+			else if (CompareKeyword(cursor.Keyword, "picprop") != 0 && CompareKeyword(cursor.Keyword, "sp") != 0 && cursor.IsIgnorable)
 			{
-				H2lhitsHHn(cursor);
+				SkipGroup(cursor);
 			}
 		}
 
@@ -240,7 +240,7 @@ namespace App.TextLayout
 			// their original order. For \bin, KeywordLength was zeroed, so nothing is pushed back.
 			for (int i = cursor.KeywordLength - 1; i >= 0; i--)
 			{
-				cursor.CurrentChar = cursor.uuFUXYDrM[i];
+				cursor.CurrentChar = cursor.Keyword[i];
 				UngetChar(cursor);
 			}
 			int capacity = 0;
@@ -297,7 +297,7 @@ namespace App.TextLayout
 					picture.Control.TypeName = string.Concat(picture.Control.TypeName, new string(ch, 1));
 				}
 				// The "Edit" control type is mapped to "TextBox".
-				if (ElXDPeYeOR(picture.Control.TypeName, "Edit") == 0)
+				if (CompareKeyword(picture.Control.TypeName, "Edit") == 0)
 				{
 					picture.Control.TypeName = "TextBox";
 				}
@@ -398,8 +398,8 @@ namespace App.TextLayout
 			}
 			else
 			{
-				picture.Height = ZsPhYSOQus(image.Height, 1440, LayoutState.PixelUnit);
-				picture.Width = ZsPhYSOQus(image.Width, 1440, LayoutState.PixelUnit);
+				picture.Height = ConvertUnits(image.Height, 1440, LayoutState.PixelUnit);
+				picture.Width = ConvertUnits(image.Width, 1440, LayoutState.PixelUnit);
 			}
 			// Every decoded picture leaves here tagged as the DIB kind, whatever its source
 			// format.
@@ -409,7 +409,7 @@ namespace App.TextLayout
 				picture.GoalWidth = picture.Width;
 				if (LayoutState.HorizontalUnit != LayoutState.DefaultHorizontalUnit)
 				{
-					picture.GoalWidth = ZsPhYSOQus(picture.GoalWidth, LayoutState.DefaultHorizontalUnit, LayoutState.HorizontalUnit);
+					picture.GoalWidth = ConvertUnits(picture.GoalWidth, LayoutState.DefaultHorizontalUnit, LayoutState.HorizontalUnit);
 				}
 			}
 			if (picture.GoalHeight == 0)
@@ -417,18 +417,18 @@ namespace App.TextLayout
 				picture.GoalHeight = picture.Height;
 				if (LayoutState.VerticalUnit != LayoutState.DefaultVerticalUnit)
 				{
-					picture.GoalHeight = ZsPhYSOQus(picture.GoalHeight, LayoutState.DefaultVerticalUnit, LayoutState.VerticalUnit);
+					picture.GoalHeight = ConvertUnits(picture.GoalHeight, LayoutState.DefaultVerticalUnit, LayoutState.VerticalUnit);
 				}
 			}
 			// A zero goal size falls back to the enclosing frame size when that state flag is set;
 			// otherwise the picture fails.
 			if (picture.GoalWidth == 0 || picture.GoalHeight == 0)
 			{
-				RenderConstants.CharacterInfo info = cursor.chj[startDepth];
-				if (XDGtLL6XPo(info.mOph2ETbs0 & 33554432))
+				RenderConstants.CharacterInfo info = cursor.States[startDepth];
+				if (IsSet(info.Flags & 33554432))
 				{
-					picture.GoalWidth = info.sOHhFEMst0.xwYYAgDpT;
-					picture.GoalHeight = info.sOHhFEMst0.F3Hb8Gl73;
+					picture.GoalWidth = info.Frame.Width;
+					picture.GoalHeight = info.Frame.Height;
 				}
 				if (picture.GoalWidth == 0 || picture.GoalHeight == 0)
 				{

@@ -12,26 +12,26 @@ namespace App.TextLayout
 		{
 			FieldParser parser = new FieldParser();
 			RenderConstants.Cursor cursor = new RenderConstants.Cursor(rtf);
-			RenderConstants.bJvZwXtH6J = cursor;
+			RenderConstants.DefaultContext = cursor;
 			while (parser.TokenizeRtf(cursor))
 			{
-				if (!cursor.cyE52nfcx)
+				if (!cursor.IsControlWord)
 				{
 					continue;
 				}
-				if (cursor.uuFUXYDrM == "pict")
+				if (cursor.Keyword == "pict")
 				{
 					// Bit 16384 outlives a shape's group; a picture out here belongs to no shape.
-					RenderConstants.NANh1kErLQ(ref cursor.chh, 16384);
+					RenderConstants.ClearBits(ref cursor.ShapeFlags, 16384);
 					parser.ReadPicture(cursor);
 				}
-				else if (cursor.uuFUXYDrM == "shp")
+				else if (cursor.Keyword == "shp")
 				{
 					parser.ReadShape(cursor);
 				}
-				else if (cursor.uuFUXYDrM == "shpgrp")
+				else if (cursor.Keyword == "shpgrp")
 				{
-					cursor.chj[cursor.xli3pGqNU].mOph2ETbs0 |= 65536;
+					cursor.States[cursor.Depth].Flags |= 65536;
 				}
 			}
 			return parser.LayoutState;

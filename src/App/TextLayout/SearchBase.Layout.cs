@@ -23,42 +23,42 @@ namespace JkbwinuxfxxSKCnrRLW
 				return;
 			}
 			int shape = 0;
-			if (buffer.vr1h01fwI == 11 || XDGtLL6XPo(context.chh & 16384))
+			if (buffer.vr1h01fwI == 11 || IsSet(context.ShapeFlags & 16384))
 			{
 				LayoutState.FrameCount++;
 				LayoutState.Frames = ResizeArray(LayoutState.Frames, Math.Max(LayoutState.Frames.Length, LayoutState.FrameCount * 2));
-				LayoutState.Frames[LayoutState.FrameCount] = state.sOHhFEMst0;
+				LayoutState.Frames[LayoutState.FrameCount] = state.Frame;
 				shape = ++LayoutState.ShapeCount;
-				LayoutState.LnWMxCLQE0 = ResizeArray(LayoutState.LnWMxCLQE0, Math.Max(LayoutState.LnWMxCLQE0.Length, shape * 2));
+				LayoutState.Shapes = ResizeArray(LayoutState.Shapes, Math.Max(LayoutState.Shapes.Length, shape * 2));
 				LayoutState.ShapeEntry entry = default(LayoutState.ShapeEntry);
-				entry.VqCt5BN2Q = true;
-				entry.XJhYOlAFp = entry.UmvrgaZDF = state.sOHhFEMst0.v90hmtCJm;
-				entry.nrwDUaqsV = state.sOHhFEMst0.chr;
-				entry.y0Upjp0yF = state.sOHhFEMst0.xwYYAgDpT;
-				entry.IsbQZWB7U = state.sOHhFEMst0.F3Hb8Gl73;
-				entry.NilMcdEuT = tile;
-				LayoutState.LnWMxCLQE0[shape] = entry;
+				entry.InUse = true;
+				entry.Left = entry.BaseLeft = state.Frame.Left;
+				entry.Top = state.Frame.Top;
+				entry.Width = state.Frame.Width;
+				entry.Height = state.Frame.Height;
+				entry.Tile = tile;
+				LayoutState.Shapes[shape] = entry;
 			}
 			if (buffer.vr1h01fwI == 11)
 			{
-				LayoutState.Tiles[tile].chc |= 128;
-				LayoutState.Tiles[tile].sV8KuYpjI = shape;
-				LayoutState.dQXxLfV1mv = shape;
+				LayoutState.Tiles[tile].Flags |= 128;
+				LayoutState.Tiles[tile].Shape = shape;
+				LayoutState.CurrentShape = shape;
 			}
 			else
 			{
 				if (buffer.Image != null)
 				{
-					buffer.GoalWidth = buffer.ScaleX > 0 ? ZsPhYSOQus(buffer.GoalWidth, buffer.ScaleX, 100) : buffer.GoalWidth;
-					buffer.GoalHeight = buffer.ScaleY > 0 ? ZsPhYSOQus(buffer.GoalHeight, buffer.ScaleY, 100) : buffer.GoalHeight;
+					buffer.GoalWidth = buffer.ScaleX > 0 ? ConvertUnits(buffer.GoalWidth, buffer.ScaleX, 100) : buffer.GoalWidth;
+					buffer.GoalHeight = buffer.ScaleY > 0 ? ConvertUnits(buffer.GoalHeight, buffer.ScaleY, 100) : buffer.GoalHeight;
 					AttachPicture(ref state, buffer, tile);
 				}
 				LayoutState.Objects.Add(new LayoutState.ObjectInfo { Tile = tile, Control = buffer.Control });
-				LayoutState.WyeNhGQe65 = LayoutState.Objects.Count - 1;
+				LayoutState.CurrentObject = LayoutState.Objects.Count - 1;
 				if (shape > 0)
 				{
-					context.u1Ihhknv5b = shape;
-					context.chi |= 8;
+					context.PictureShape = shape;
+					context.PictureFlags |= 8;
 				}
 			}
 			AddObjectLine(context, tile, shape);
@@ -69,15 +69,15 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// </summary>
 		private void AddObjectLine(RenderConstants.Cursor cursor, int tile, int shape)
 		{
-			cursor.chm = AddLine(new LayoutState.LineInfo { Text = new string(LayoutState.nLMMMwedxc, 1), Tiles = new int[] { tile }, chu = 1, leaDmtPJh = shape });
-			cursor.Z1RhtNOCkK = 0;
+			cursor.ObjectLine = AddLine(new LayoutState.LineInfo { Text = new string(LayoutState.ObjectChar, 1), Tiles = new int[] { tile }, ObjectCount = 1, Shape = shape });
+			cursor.ObjectColumn = 0;
 		}
 
 		private int AddLine(LayoutState.LineInfo line)
 		{
-			LayoutState.E0VcU8vuLN = ResizeArray(LayoutState.E0VcU8vuLN, Math.Max(LayoutState.E0VcU8vuLN.Length, LayoutState.cmi * 2 + 1));
-			LayoutState.E0VcU8vuLN[LayoutState.cmi] = line;
-			return LayoutState.cmi++;
+			LayoutState.Lines = ResizeArray(LayoutState.Lines, Math.Max(LayoutState.Lines.Length, LayoutState.LineCount * 2 + 1));
+			LayoutState.Lines[LayoutState.LineCount] = line;
+			return LayoutState.LineCount++;
 		}
 
 		/// <summary>
@@ -100,7 +100,7 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// <summary>
 		/// Frees a tile.
 		/// </summary>
-		internal void A6rhQvygMV(int tile)
+		internal void FreeTile(int tile)
 		{
 			LayoutState.Tiles[tile] = default(LayoutState.TileInfo);
 		}
@@ -116,8 +116,8 @@ namespace JkbwinuxfxxSKCnrRLW
 			}
 			LayoutState.Tiles[tile].Image = picture.Image;
 			LayoutState.Tiles[tile].MetafileHandle = picture.MetafileHandle;
-			LayoutState.Tiles[tile].H6tGdFA2M = picture.Image.Width;
-			LayoutState.Tiles[tile].GbUbM0If4 = picture.Image.Height;
+			LayoutState.Tiles[tile].PixelWidth = picture.Image.Width;
+			LayoutState.Tiles[tile].PixelHeight = picture.Image.Height;
 			LayoutState.Tiles[tile].Width = picture.GoalWidth;
 			LayoutState.Tiles[tile].Height = picture.GoalHeight;
 			return true;
@@ -130,17 +130,17 @@ namespace JkbwinuxfxxSKCnrRLW
 		internal void ResizeTile(int tile, int height, int width, bool keepAspectRatio)
 		{
 			Image image = LayoutState.Tiles[tile].Image;
-			int pixelWidth = Math.Max(1, ZsPhYSOQus(width, LayoutState.PixelUnit, 1440));
-			int pixelHeight = Math.Max(1, keepAspectRatio ? ZsPhYSOQus(pixelWidth, image.Height, image.Width) : ZsPhYSOQus(height, LayoutState.PixelUnit, 1440));
+			int pixelWidth = Math.Max(1, ConvertUnits(width, LayoutState.PixelUnit, 1440));
+			int pixelHeight = Math.Max(1, keepAspectRatio ? ConvertUnits(pixelWidth, image.Height, image.Width) : ConvertUnits(height, LayoutState.PixelUnit, 1440));
 			LayoutState.Tiles[tile].Image = new Bitmap(image, pixelWidth, pixelHeight);
-			LayoutState.Tiles[tile].H6tGdFA2M = pixelWidth;
-			LayoutState.Tiles[tile].GbUbM0If4 = pixelHeight;
+			LayoutState.Tiles[tile].PixelWidth = pixelWidth;
+			LayoutState.Tiles[tile].PixelHeight = pixelHeight;
 		}
 
 		/// <summary>
 		/// Gives the tile a size and scales its image to it.
 		/// </summary>
-		internal void clf(int tile, int width, int height, bool keepAspectRatio)
+		internal void SetTileSize(int tile, int width, int height, bool keepAspectRatio)
 		{
 			LayoutState.Tiles[tile].Width = width;
 			LayoutState.Tiles[tile].Height = height;
@@ -150,19 +150,19 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// <summary>
 		/// Draws the tile with the adjusted image, where there is one.
 		/// </summary>
-		internal void clx(int tile)
+		internal void ApplyAdjustedImage(int tile)
 		{
-			if (LayoutState.TWqiOqyYfe != null)
+			if (LayoutState.AdjustedImage != null)
 			{
-				LayoutState.Tiles[tile].Image = new Bitmap(LayoutState.TWqiOqyYfe);
+				LayoutState.Tiles[tile].Image = new Bitmap(LayoutState.AdjustedImage);
 			}
 		}
 
 		/// <summary>
-		/// Keeps in LayoutState.TWqiOqyYfe a copy of the tile's image with brightness added and
+		/// Keeps in LayoutState.AdjustedImage a copy of the tile's image with brightness added and
 		/// contrast applied, both in 65536ths.
 		/// </summary>
-		internal void v90hmtCJm(int tile, int brightness, int contrast)
+		internal void AdjustImage(int tile, int brightness, int contrast)
 		{
 			Bitmap bitmap = new Bitmap(LayoutState.Tiles[tile].Image);
 			Func<int, int> adjust = value => Math.Max(0, Math.Min(255, (int)((value - 127.5) * contrast / 65536 + 127.5 + brightness * 255.0 / 65536)));
@@ -174,84 +174,84 @@ namespace JkbwinuxfxxSKCnrRLW
 					bitmap.SetPixel(x, y, Color.FromArgb(color.A, adjust(color.R), adjust(color.G), adjust(color.B)));
 				}
 			}
-			if (LayoutState.TWqiOqyYfe != null)
+			if (LayoutState.AdjustedImage != null)
 			{
-				LayoutState.TWqiOqyYfe.Dispose();
+				LayoutState.AdjustedImage.Dispose();
 			}
-			LayoutState.TWqiOqyYfe = bitmap;
+			LayoutState.AdjustedImage = bitmap;
 		}
 
 		/// <summary>
 		/// The line's tile indices.
 		/// </summary>
-		internal int[] ckt(int line)
+		internal int[] GetLineTiles(int line)
 		{
-			return LayoutState.E0VcU8vuLN[line].Tiles;
+			return LayoutState.Lines[line].Tiles;
 		}
 
 		/// <summary>
 		/// The line's text.
 		/// </summary>
-		internal string w0mpYUQqi(int line)
+		internal string GetLineText(int line)
 		{
-			return LayoutState.E0VcU8vuLN[line].Text;
+			return LayoutState.Lines[line].Text;
 		}
 
 		/// <summary>
 		/// Edits a line; 'D' deletes count characters from the column. A line whose object is
 		/// deleted no longer holds it.
 		/// </summary>
-		internal void FJAbQ544dU(int line, int column, int count, char mode)
+		internal void EditLine(int line, int column, int count, char mode)
 		{
-			string text = LayoutState.E0VcU8vuLN[line].Text;
-			LayoutState.E0VcU8vuLN[line].Text = text.Remove(column, Math.Min(count, text.Length - column));
-			if (LayoutState.E0VcU8vuLN[line].chu == 1 && LayoutState.E0VcU8vuLN[line].Text.Length == 0)
+			string text = LayoutState.Lines[line].Text;
+			LayoutState.Lines[line].Text = text.Remove(column, Math.Min(count, text.Length - column));
+			if (LayoutState.Lines[line].ObjectCount == 1 && LayoutState.Lines[line].Text.Length == 0)
 			{
-				LayoutState.E0VcU8vuLN[line].chu = 0;
-				LayoutState.E0VcU8vuLN[line].Tiles = new int[0];
+				LayoutState.Lines[line].ObjectCount = 0;
+				LayoutState.Lines[line].Tiles = new int[0];
 			}
 		}
 
 		/// <summary>
 		/// Puts the cursor's waiting text at the end of the document's last text line.
 		/// </summary>
-		internal void QEDhDxp4NN(RenderConstants.Cursor cursor)
+		internal void FlushText(RenderConstants.Cursor cursor)
 		{
-			if (cursor.KQg6AjIJx.Length == 0)
+			if (cursor.TextBuffer.Length == 0)
 			{
 				return;
 			}
-			if (LayoutState.cmi == 0 || LayoutState.E0VcU8vuLN[LayoutState.cmi - 1].chu == 1)
+			if (LayoutState.LineCount == 0 || LayoutState.Lines[LayoutState.LineCount - 1].ObjectCount == 1)
 			{
 				AddLine(new LayoutState.LineInfo { Text = "", Tiles = new int[0] });
 			}
-			LayoutState.E0VcU8vuLN[LayoutState.cmi - 1].Text += cursor.KQg6AjIJx;
-			cursor.KQg6AjIJx = "";
-			cursor.afqiIfhxA = 0;
+			LayoutState.Lines[LayoutState.LineCount - 1].Text += cursor.TextBuffer;
+			cursor.TextBuffer = "";
+			cursor.TextLength = 0;
 		}
 
 		/// <summary>
 		/// Reads a text box's text, up to the end of its group, into the document; 0 when read, 1
 		/// when the RTF text ends first.
 		/// </summary>
-		internal int hshLacZ0r(RenderConstants.Cursor cursor)
+		internal int ReadTextBox(RenderConstants.Cursor cursor)
 		{
-			int depth = cursor.xli3pGqNU;
+			int depth = cursor.Depth;
 			while (TokenizeRtf(cursor))
 			{
-				if (cursor.KdS7ixMmf && cursor.xli3pGqNU < depth)
+				if (cursor.IsGroupEnd && cursor.Depth < depth)
 				{
-					QEDhDxp4NN(cursor);
+					FlushText(cursor);
 					return 0;
 				}
-				if (cursor.cyE52nfcx && cursor.IsIgnorable)
+				if (cursor.IsControlWord && cursor.IsIgnorable)
 				{
-					H2lhitsHHn(cursor);
+					SkipGroup(cursor);
 				}
-				else if (!cursor.cyE52nfcx && !cursor.UmvrgaZDF && !cursor.KdS7ixMmf)
+				else if (!cursor.IsControlWord && !cursor.IsGroupStart && !cursor.IsGroupEnd)
 				{
-					cursor.KQg6AjIJx += cursor.uuFUXYDrM;
-					cursor.afqiIfhxA += cursor.KeywordLength;
+					cursor.TextBuffer += cursor.Keyword;
+					cursor.TextLength += cursor.KeywordLength;
 				}
 			}
 			return 1;
@@ -261,29 +261,29 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// Sets the direction of the current line shape: flipped horizontally it runs from its
 		/// right end, flipped vertically from its bottom end, as a negative width or height.
 		/// </summary>
-		internal void hckhaJ9bC3(RenderConstants.Cursor cursor, bool flipH, bool flipV)
+		internal void FlipLine(RenderConstants.Cursor cursor, bool flipH, bool flipV)
 		{
-			int shape = LayoutState.dQXxLfV1mv;
+			int shape = LayoutState.CurrentShape;
 			if (shape <= 0)
 			{
 				return;
 			}
-			if (flipH != LayoutState.LnWMxCLQE0[shape].y0Upjp0yF < 0)
+			if (flipH != LayoutState.Shapes[shape].Width < 0)
 			{
-				LayoutState.LnWMxCLQE0[shape].XJhYOlAFp += LayoutState.LnWMxCLQE0[shape].y0Upjp0yF;
-				LayoutState.LnWMxCLQE0[shape].y0Upjp0yF = -LayoutState.LnWMxCLQE0[shape].y0Upjp0yF;
+				LayoutState.Shapes[shape].Left += LayoutState.Shapes[shape].Width;
+				LayoutState.Shapes[shape].Width = -LayoutState.Shapes[shape].Width;
 			}
-			if (flipV != LayoutState.LnWMxCLQE0[shape].IsbQZWB7U < 0)
+			if (flipV != LayoutState.Shapes[shape].Height < 0)
 			{
-				LayoutState.LnWMxCLQE0[shape].nrwDUaqsV += LayoutState.LnWMxCLQE0[shape].IsbQZWB7U;
-				LayoutState.LnWMxCLQE0[shape].IsbQZWB7U = -LayoutState.LnWMxCLQE0[shape].IsbQZWB7U;
+				LayoutState.Shapes[shape].Top += LayoutState.Shapes[shape].Height;
+				LayoutState.Shapes[shape].Height = -LayoutState.Shapes[shape].Height;
 			}
 		}
 
 		/// <summary>
 		/// A picture name as a file name: trimmed, without quotes.
 		/// </summary>
-		internal void rJhDA2O7UE(string name, out string fileName)
+		internal void GetPictureFileName(string name, out string fileName)
 		{
 			fileName = name.Trim().Trim('"');
 		}
@@ -291,7 +291,7 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// <summary>
 		/// The index of the named picture with that name, 0 when there is none.
 		/// </summary>
-		internal int cur(string name)
+		internal int FindPictureName(string name)
 		{
 			return LayoutState.PictureNames.IndexOf(name) + 1;
 		}
@@ -299,9 +299,9 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// <summary>
 		/// Registers a named picture and gives its index.
 		/// </summary>
-		internal int OCcRbgHDy(RenderConstants.Cursor cursor, string name)
+		internal int RegisterPicture(RenderConstants.Cursor cursor, string name)
 		{
-			int index = cur(name);
+			int index = FindPictureName(name);
 			if (index > 0)
 			{
 				return index;
@@ -313,7 +313,7 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// <summary>
 		/// Reads the hex data of \objdata; the length is the count of bytes read.
 		/// </summary>
-		internal byte[] w0mpYUQqi(RenderConstants.Cursor cursor, out int length)
+		internal byte[] ReadObjectData(RenderConstants.Cursor cursor, out int length)
 		{
 			byte[] data = new byte[0];
 			length = 0;
@@ -332,7 +332,7 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// <summary>
 		/// Puts an OLE object into the document at the cursor and makes it the current object.
 		/// </summary>
-		internal void x7cv55qAV(RenderConstants.Cursor cursor, byte[] data, int type, int length, int display, bool update)
+		internal void InsertObject(RenderConstants.Cursor cursor, byte[] data, int type, int length, int display, bool update)
 		{
 			int tile = AllocateTile();
 			if (tile == -1)
@@ -340,7 +340,7 @@ namespace JkbwinuxfxxSKCnrRLW
 				return;
 			}
 			LayoutState.Objects.Add(new LayoutState.ObjectInfo { Tile = tile, Data = ResizeArray(data, length), Type = type, Display = display, Update = update });
-			LayoutState.WyeNhGQe65 = LayoutState.Objects.Count - 1;
+			LayoutState.CurrentObject = LayoutState.Objects.Count - 1;
 			AddObjectLine(cursor, tile, 0);
 		}
 	}

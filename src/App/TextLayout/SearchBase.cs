@@ -17,9 +17,9 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// </summary>
 		internal bool TokenizeRtf(RenderConstants.Cursor cursor)
 		{
-			cursor.UmvrgaZDF = cursor.KdS7ixMmf = cursor.cyE52nfcx = cursor.IsIgnorable = false;
-			cursor.uuFUXYDrM = "";
-			cursor.KeywordLength = cursor.iUyXUSNxr = 0;
+			cursor.IsGroupStart = cursor.IsGroupEnd = cursor.IsControlWord = cursor.IsIgnorable = false;
+			cursor.Keyword = "";
+			cursor.KeywordLength = cursor.Parameter = 0;
 			cursor.RawParameter = 0;
 			do
 			{
@@ -31,19 +31,19 @@ namespace JkbwinuxfxxSKCnrRLW
 			while (cursor.CurrentChar == '\r' || cursor.CurrentChar == '\n');
 			if (cursor.CurrentChar == '{')
 			{
-				cursor.xli3pGqNU++;
-				if (cursor.xli3pGqNU >= cursor.chj.Length)
+				cursor.Depth++;
+				if (cursor.Depth >= cursor.States.Length)
 				{
-					cursor.chj = ResizeArray(cursor.chj, cursor.chj.Length * 2);
+					cursor.States = ResizeArray(cursor.States, cursor.States.Length * 2);
 				}
-				cursor.chj[cursor.xli3pGqNU] = cursor.chj[cursor.xli3pGqNU - 1];
-				cursor.UmvrgaZDF = true;
+				cursor.States[cursor.Depth] = cursor.States[cursor.Depth - 1];
+				cursor.IsGroupStart = true;
 				return true;
 			}
 			if (cursor.CurrentChar == '}')
 			{
-				cursor.xli3pGqNU--;
-				cursor.KdS7ixMmf = true;
+				cursor.Depth--;
+				cursor.IsGroupEnd = true;
 				return true;
 			}
 			StringBuilder text = new StringBuilder();
@@ -59,11 +59,11 @@ namespace JkbwinuxfxxSKCnrRLW
 					ReadChar(cursor);
 				}
 				UngetChar(cursor);
-				cursor.uuFUXYDrM = text.ToString();
+				cursor.Keyword = text.ToString();
 				cursor.KeywordLength = text.Length;
 				return true;
 			}
-			cursor.cyE52nfcx = true;
+			cursor.IsControlWord = true;
 			if (!ReadChar(cursor))
 			{
 				return false;
@@ -77,10 +77,10 @@ namespace JkbwinuxfxxSKCnrRLW
 			if (!char.IsLetter((char)cursor.CurrentChar))
 			{
 				// A control symbol; \'hh carries its byte as the parameter.
-				cursor.uuFUXYDrM = new string((char)cursor.CurrentChar, 1);
+				cursor.Keyword = new string((char)cursor.CurrentChar, 1);
 				if (cursor.CurrentChar == '\'' && ReadHexByte(cursor))
 				{
-					cursor.iUyXUSNxr = cursor.CurrentChar;
+					cursor.Parameter = cursor.CurrentChar;
 				}
 				return true;
 			}
@@ -89,7 +89,7 @@ namespace JkbwinuxfxxSKCnrRLW
 				text.Append((char)cursor.CurrentChar);
 				ReadChar(cursor);
 			}
-			cursor.uuFUXYDrM = text.ToString();
+			cursor.Keyword = text.ToString();
 			cursor.KeywordLength = text.Length;
 			text.Length = 0;
 			if (cursor.CurrentChar == '-')
@@ -103,7 +103,7 @@ namespace JkbwinuxfxxSKCnrRLW
 				ReadChar(cursor);
 			}
 			long.TryParse(text.ToString(), out cursor.RawParameter);
-			cursor.iUyXUSNxr = (int)cursor.RawParameter;
+			cursor.Parameter = (int)cursor.RawParameter;
 			if (cursor.CurrentChar != ' ')
 			{
 				UngetChar(cursor);
@@ -180,7 +180,7 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// Reads the text of the current group, with \\ \{ \} and \'hh decoded, up to the brace
 		/// that closes it; 0 when read, 1 when the text ends first.
 		/// </summary>
-		internal int cm3wMXEcv(RenderConstants.Cursor cursor, out string text)
+		internal int ReadText(RenderConstants.Cursor cursor, out string text)
 		{
 			StringBuilder value = new StringBuilder();
 			int nesting = 0;
@@ -235,25 +235,25 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// <summary>
 		/// Skips to the end of the current group, its closing brace included.
 		/// </summary>
-		internal void H2lhitsHHn(RenderConstants.Cursor cursor)
+		internal void SkipGroup(RenderConstants.Cursor cursor)
 		{
-			int depth = cursor.xli3pGqNU;
-			while (cursor.xli3pGqNU >= depth && TokenizeRtf(cursor))
+			int depth = cursor.Depth;
+			while (cursor.Depth >= depth && TokenizeRtf(cursor))
 			{
 			}
 		}
 
-		internal int ElXDPeYeOR(string a, string b)
+		internal int CompareKeyword(string a, string b)
 		{
 			return string.CompareOrdinal(a, b);
 		}
 
-		internal bool XDGtLL6XPo(int bits)
+		internal bool IsSet(int bits)
 		{
 			return bits != 0;
 		}
 
-		internal bool LDV8ADqDO(int bits)
+		internal bool IsClear(int bits)
 		{
 			return bits == 0;
 		}
@@ -261,7 +261,7 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// <summary>
 		/// The whole number in the text, 0 when there is none.
 		/// </summary>
-		internal int aFyKlXnaNU(string text)
+		internal int ParseInt(string text)
 		{
 			int value;
 			return int.TryParse(text.Trim(), out value) ? value : 0;
@@ -280,7 +280,7 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// <summary>
 		/// value * numerator / denominator; the value itself when the denominator is 0.
 		/// </summary>
-		internal int ZsPhYSOQus(int value, int numerator, int denominator)
+		internal int ConvertUnits(int value, int numerator, int denominator)
 		{
 			return denominator == 0 ? value : (int)((long)value * numerator / denominator);
 		}
@@ -288,7 +288,7 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// <summary>
 		/// EMUs to twips.
 		/// </summary>
-		internal int D75lPLnU2(int emu)
+		internal int EmuToTwips(int emu)
 		{
 			return emu / 635;
 		}
@@ -296,7 +296,7 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// <summary>
 		/// An RTF colour number, 0x00BBGGRR, to a colour.
 		/// </summary>
-		internal Color fpdhbYUMvW(int color)
+		internal Color ColorFromRtf(int color)
 		{
 			return Color.FromArgb(color & 255, (color >> 8) & 255, (color >> 16) & 255);
 		}
@@ -304,7 +304,7 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// <summary>
 		/// Twips to horizontal units.
 		/// </summary>
-		internal double rxDpl0TtQ(int twips)
+		internal double TwipsToHorizontalUnits(int twips)
 		{
 			return (double)twips * LayoutState.HorizontalUnit / 1440;
 		}
@@ -312,17 +312,17 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// <summary>
 		/// Pixels to horizontal units.
 		/// </summary>
-		internal int Vh1tpgvhQ5(int pixels)
+		internal int PixelsToHorizontalUnits(int pixels)
 		{
-			return ZsPhYSOQus(pixels, LayoutState.HorizontalUnit, LayoutState.PixelUnit);
+			return ConvertUnits(pixels, LayoutState.HorizontalUnit, LayoutState.PixelUnit);
 		}
 
 		/// <summary>
 		/// Pixels to vertical units.
 		/// </summary>
-		internal int fsAtvKZqj2(int pixels)
+		internal int PixelsToVerticalUnits(int pixels)
 		{
-			return ZsPhYSOQus(pixels, LayoutState.VerticalUnit, LayoutState.PixelUnit);
+			return ConvertUnits(pixels, LayoutState.VerticalUnit, LayoutState.PixelUnit);
 		}
 	}
 }
