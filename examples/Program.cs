@@ -40,9 +40,9 @@ namespace Example
 
 			string css = "font-family: Georgia, serif; font-size: 14pt; color: #008000; margin-left: 10%; border: 2px solid navy";
 			CssHelpers.StyleDeclaration style;
-			new CssCellStyler().TryParseStyle(new CssHelpers.ElementContext { jRRhcSfggp = 9000 }, css, css.Length, out style);
+			new CssCellStyler().TryParseStyle(new CssHelpers.ElementContext { Width = 9000 }, css, css.Length, out style);
 			Console.WriteLine("Style: font {0}, size {1} twips, colour {2}, left margin {3} twips, border {4} twips {5}",
-				style.djj, style.ObQAdV1al, style.eGHNfxjSh.Name, style.djc, style.k5icBEn7A, style.Pf7Y8pEHy.Name);
+				style.FontFamily, style.FontSize, style.Color.Name, style.MarginLeft, style.BorderWidth, style.BorderColor.Name);
 
 			RomanNumeralConverter converter = new RomanNumeralConverter();
 			Console.WriteLine("Roman numerals: {0}, {1}, {2}", converter.ToRoman(2026, true), converter.ToRoman(49, true), converter.ToRoman(14, false));

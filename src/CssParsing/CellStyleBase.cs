@@ -9,19 +9,19 @@ namespace CssParsing
 		/// <summary>
 		/// The flag bit of visibility: hidden.
 		/// </summary>
-		internal const int rFRJ7ubibL = 524288;
+		internal const int HiddenFlag = 524288;
 
 		private static readonly string[] BorderStyles = { "none", "hidden", "dotted", "dashed", "solid", "double", "groove", "ridge", "inset", "outset" };
 
 		/// <summary>
 		/// Finds a property by its whole name in a style text and gives its value, trimmed.
 		/// </summary>
-		internal bool DImW2V8Nf(string css, string name, out string value)
+		internal bool TryGetProperty(string css, string name, out string value)
 		{
 			foreach (string declaration in css.Split(';'))
 			{
 				int colon = declaration.IndexOf(':');
-				if (colon > 0 && w0mpYUQqi(declaration.Substring(0, colon).Trim(), name))
+				if (colon > 0 && EqualsIgnoreCase(declaration.Substring(0, colon).Trim(), name))
 				{
 					value = declaration.Substring(colon + 1).Trim();
 					return true;
@@ -31,12 +31,12 @@ namespace CssParsing
 			return false;
 		}
 
-		internal bool w0mpYUQqi(string a, string b)
+		internal bool EqualsIgnoreCase(string a, string b)
 		{
-			return unhobvoj0(a, b) == 0;
+			return CompareIgnoreCase(a, b) == 0;
 		}
 
-		internal int unhobvoj0(string a, string b)
+		internal int CompareIgnoreCase(string a, string b)
 		{
 			return string.Compare(a, b, StringComparison.OrdinalIgnoreCase);
 		}
@@ -44,7 +44,7 @@ namespace CssParsing
 		/// <summary>
 		/// The whole number that the text starts with, 0 when there is none.
 		/// </summary>
-		internal int KioheeXgkr(string text)
+		internal int ParseInt(string text)
 		{
 			text = text.Trim();
 			int end = text.StartsWith("-") ? 1 : 0;
@@ -56,12 +56,12 @@ namespace CssParsing
 			return int.TryParse(text.Substring(0, end), out number) ? number : 0;
 		}
 
-		internal int VELhJGUYZM(int pixels)
+		internal int PixelsToTwips(int pixels)
 		{
 			return pixels * 15;
 		}
 
-		internal bool C9ih2OU8Gh(int bits)
+		internal bool IsSet(int bits)
 		{
 			return bits != 0;
 		}
@@ -70,7 +70,7 @@ namespace CssParsing
 		/// A length in twips; a percentage gives its number negated and sets isPercent, or 0 where
 		/// percentages are not allowed. A negative length gives 0 where negatives are not allowed.
 		/// </summary>
-		internal int cxp(string value, bool allowPercent, bool allowNegative, ref bool isPercent)
+		internal int ParseLength(string value, bool allowPercent, bool allowNegative, ref bool isPercent)
 		{
 			isPercent = false;
 			value = value.Trim().ToLowerInvariant();
@@ -103,7 +103,7 @@ namespace CssParsing
 				twips = number * 144 / 2.54;
 				break;
 			case "em":
-				twips = number * DecodeTables.xs5t0OODr5[0].A1VDXrsyd * 20;
+				twips = number * DecodeTables.Fonts[0].Size * 20;
 				break;
 			default:
 				twips = number * 15;
@@ -115,15 +115,15 @@ namespace CssParsing
 		/// <summary>
 		/// Rounds a length in twips to whole pixels.
 		/// </summary>
-		internal int d1VhD9V6NU(int twips)
+		internal int RoundToPixels(int twips)
 		{
-			return VELhJGUYZM((int)Math.Round(twips / 15.0));
+			return PixelsToTwips((int)Math.Round(twips / 15.0));
 		}
 
 		/// <summary>
 		/// A colour: #rrggbb, #rgb, rgb(r, g, b) or a colour name.
 		/// </summary>
-		internal Color PBVJMMRqv(string text)
+		internal Color ParseColor(string text)
 		{
 			text = text.Trim();
 			if (text.StartsWith("#") && text.Length == 4)
@@ -143,7 +143,7 @@ namespace CssParsing
 				string[] parts = text.Substring(4, text.Length - 5).Split(',');
 				if (parts.Length == 3)
 				{
-					return Color.FromArgb(KioheeXgkr(parts[0]) & 255, KioheeXgkr(parts[1]) & 255, KioheeXgkr(parts[2]) & 255);
+					return Color.FromArgb(ParseInt(parts[0]) & 255, ParseInt(parts[1]) & 255, ParseInt(parts[2]) & 255);
 				}
 			}
 			else
@@ -161,7 +161,7 @@ namespace CssParsing
 		/// Reads a border shorthand such as "1px solid red": its width and colour, in any order
 		/// with the style. A style that draws nothing gives the width 0.
 		/// </summary>
-		internal void jZGPZZQB9(CssHelpers.ElementContext context, string text, out bool hasWidth, out int width, out bool hasColor, out Color color)
+		internal void ParseBorder(CssHelpers.ElementContext context, string text, out bool hasWidth, out int width, out bool hasColor, out Color color)
 		{
 			hasWidth = hasColor = false;
 			width = 0;
@@ -178,7 +178,7 @@ namespace CssParsing
 				}
 				string token = text.Substring(start, i - start);
 				start = i + 1;
-				if (token.Length == 0 || leaDmtPJh(context, token))
+				if (token.Length == 0 || IsDrawnBorderStyle(context, token))
 				{
 					continue;
 				}
@@ -187,19 +187,19 @@ namespace CssParsing
 					hasWidth = true;
 					width = 0;
 				}
-				else if (w0mpYUQqi(token, "thin") || w0mpYUQqi(token, "medium") || w0mpYUQqi(token, "thick"))
+				else if (EqualsIgnoreCase(token, "thin") || EqualsIgnoreCase(token, "medium") || EqualsIgnoreCase(token, "thick"))
 				{
 					hasWidth = true;
-					width = w0mpYUQqi(token, "thin") ? 15 : w0mpYUQqi(token, "medium") ? 45 : 75;
+					width = EqualsIgnoreCase(token, "thin") ? 15 : EqualsIgnoreCase(token, "medium") ? 45 : 75;
 				}
 				else if (char.IsDigit(token[0]) || token[0] == '.')
 				{
 					hasWidth = true;
-					width = cxp(token, false, false, ref isPercent);
+					width = ParseLength(token, false, false, ref isPercent);
 				}
 				else
 				{
-					color = PBVJMMRqv(token);
+					color = ParseColor(token);
 					hasColor = !color.IsEmpty;
 				}
 			}
@@ -208,7 +208,7 @@ namespace CssParsing
 		/// <summary>
 		/// Whether a border style draws: false for none, hidden and what is no border style.
 		/// </summary>
-		internal bool leaDmtPJh(CssHelpers.ElementContext context, string style)
+		internal bool IsDrawnBorderStyle(CssHelpers.ElementContext context, string style)
 		{
 			int index = Array.IndexOf(BorderStyles, style.Trim().ToLowerInvariant());
 			return index >= 2;
