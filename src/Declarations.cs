@@ -200,7 +200,7 @@ namespace Aspose.Windows.Forms {
 	[ComImport]
 	[Guid("0000000A-0000-0000-C000-000000000046")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	internal interface xb2238a13ac381b64 {
+	internal interface ILockBytes {
 	}
 
 	/// <summary>
@@ -209,6 +209,6 @@ namespace Aspose.Windows.Forms {
 	[ComImport]
 	[Guid("0000000B-0000-0000-C000-000000000046")]
 	[InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-	internal interface xfe3e316f029e9809 {
+	internal interface IStorage {
 	}
 }

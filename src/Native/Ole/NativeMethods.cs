@@ -76,13 +76,13 @@ namespace Native.Ole {
 		/// value.
 		/// </summary>
 		[DllImport("ole32.dll", PreserveSig = false)]
-		public static extern Aspose.Windows.Forms.xb2238a13ac381b64 CreateILockBytesOnHGlobal(IntPtr hGlobal, bool deleteOnRelease);
+		public static extern Aspose.Windows.Forms.ILockBytes CreateILockBytesOnHGlobal(IntPtr hGlobal, bool deleteOnRelease);
 
 		[DllImport("ole32.dll", CharSet = CharSet.Unicode, PreserveSig = false)]
-		public static extern Aspose.Windows.Forms.xfe3e316f029e9809 StgCreateDocfileOnILockBytes(Aspose.Windows.Forms.xb2238a13ac381b64 lockBytes, uint mode, uint reserved);
+		public static extern Aspose.Windows.Forms.IStorage StgCreateDocfileOnILockBytes(Aspose.Windows.Forms.ILockBytes lockBytes, uint mode, uint reserved);
 
 		[DllImport("ole32.dll", CharSet = CharSet.Auto, PreserveSig = false)]
-		public static extern IntPtr GetHGlobalFromILockBytes(Aspose.Windows.Forms.xb2238a13ac381b64 lockBytes);
+		public static extern IntPtr GetHGlobalFromILockBytes(Aspose.Windows.Forms.ILockBytes lockBytes);
 
 		/// <summary>
 		/// Returns an HRESULT rather than throwing; pair each registration with RevokeDragDrop
