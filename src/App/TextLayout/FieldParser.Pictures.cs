@@ -314,7 +314,7 @@ namespace App.TextLayout
 				// Each row needs at least ceil(width/8) bytes, e.g. width 20 needs stride 3, and
 				// stride*height must fit in the data. Long arithmetic keeps the product from
 				// overflowing.
-				if (picture.Width <= 0 || picture.Height <= 0 || picture.Stride <= 0 || (long)picture.Stride < ((long)picture.Width + 7L) / 8L || (long)picture.Stride * (long)picture.Height > (long)length)
+				if (picture.Width <= 0 || picture.Height <= 0 || picture.Stride <= 0 || picture.Stride < (picture.Width + 7L) / 8 || (long)picture.Stride * picture.Height > length)
 				{
 					return false;
 				}
