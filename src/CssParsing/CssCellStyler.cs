@@ -395,8 +395,7 @@ namespace CssParsing
 
 			if (TryGetProperty(css, "border", out DecodeTables.Value))
 			{
-				string border = DecodeTables.Value;
-				ParseBorder(context, border, out hasWidth, out borderWidth, out hasColor, out borderColor);
+				ParseBorder(context, DecodeTables.Value, out hasWidth, out borderWidth, out hasColor, out borderColor);
 				if (hasWidth)
 				{
 					declaration.BorderWidth = borderWidth;
@@ -414,8 +413,7 @@ namespace CssParsing
 			// 64/128.
 			if (TryGetProperty(css, "border-top", out DecodeTables.Value))
 			{
-				string borderTop = DecodeTables.Value;
-				ParseBorder(context, borderTop, out hasWidth, out borderWidth, out hasColor, out borderColor);
+				ParseBorder(context, DecodeTables.Value, out hasWidth, out borderWidth, out hasColor, out borderColor);
 				if (hasWidth)
 				{
 					declaration.BorderTopWidth = borderWidth;
@@ -430,8 +428,7 @@ namespace CssParsing
 
 			if (TryGetProperty(css, "border-bottom", out DecodeTables.Value))
 			{
-				string borderBottom = DecodeTables.Value;
-				ParseBorder(context, borderBottom, out hasWidth, out borderWidth, out hasColor, out borderColor);
+				ParseBorder(context, DecodeTables.Value, out hasWidth, out borderWidth, out hasColor, out borderColor);
 				if (hasWidth)
 				{
 					declaration.BorderBottomWidth = borderWidth;
@@ -446,8 +443,7 @@ namespace CssParsing
 
 			if (TryGetProperty(css, "border-left", out DecodeTables.Value))
 			{
-				string borderLeft = DecodeTables.Value;
-				ParseBorder(context, borderLeft, out hasWidth, out borderWidth, out hasColor, out borderColor);
+				ParseBorder(context, DecodeTables.Value, out hasWidth, out borderWidth, out hasColor, out borderColor);
 				if (hasWidth)
 				{
 					declaration.BorderLeftWidth = borderWidth;
@@ -462,8 +458,7 @@ namespace CssParsing
 
 			if (TryGetProperty(css, "border-right", out DecodeTables.Value))
 			{
-				string borderRight = DecodeTables.Value;
-				ParseBorder(context, borderRight, out hasWidth, out borderWidth, out hasColor, out borderColor);
+				ParseBorder(context, DecodeTables.Value, out hasWidth, out borderWidth, out hasColor, out borderColor);
 				if (hasWidth)
 				{
 					declaration.BorderRightWidth = borderWidth;
@@ -500,11 +495,10 @@ namespace CssParsing
 					declaration.BorderTopColor = declaration.BorderColor;
 				}
 
-				string styleValue = DecodeTables.Value;
 				// The split is on single spaces, so a double space adds an empty token and changes
 				// the count. A count above four matches no case, which leaves every width flag
 				// cleared.
-				string[] styles = styleValue.Split(new char[] { ' ' });
+				string[] styles = DecodeTables.Value.Split(new char[] { ' ' });
 				switch (styles.Length)
 				{
 				case 1:

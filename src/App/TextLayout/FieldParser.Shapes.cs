@@ -160,9 +160,8 @@ namespace App.TextLayout {
         } else if ( CompareKeyword( keyword, "ssshpalignright" ) == 0 ) {
           states[ depth ].Frame.Alignment = states[ firstLevel ].Frame.Alignment = 2;
         } else if ( CompareKeyword( keyword, "shpfblwtxt" ) == 0 ) {
-          int behindText = cursor.Parameter;
           RenderConstants.ClearBits( ref states[ depth ].Frame.Options, 134217728 );
-          if ( IsSet( behindText ) ) {
+          if ( IsSet( cursor.Parameter ) ) {
             states[ depth ].Frame.Options |= 134217728;
           }
         } else if ( CompareKeyword( keyword, "sp" ) == 0 ) {
@@ -461,8 +460,7 @@ namespace App.TextLayout {
             if ( result > 0 ) {
               return result;
             }
-            lineWidth = ParseInt( text );
-            lineWidth = EmuToTwips( lineWidth );
+            lineWidth = EmuToTwips( ParseInt( text ) );
             if ( ( shapeType == 20 || shapeType == 1 ) && shapeIndex > 0 ) {
               LayoutState.Shapes[ shapeIndex ].LineWidth = lineWidth;
               LayoutState.Shapes[ shapeIndex ].Flags |= 1024;
@@ -690,9 +688,8 @@ namespace App.TextLayout {
             if ( result > 0 ) {
               return result;
             }
-            int behindDocument = ParseInt( text );
             RenderConstants.ClearBits( ref states[ depth ].Frame.Options, 134217728 );
-            if ( IsSet( behindDocument ) ) {
+            if ( IsSet( ParseInt( text ) ) ) {
               states[ depth ].Frame.Options |= 134217728;
             }
           } else if ( CompareKeyword( propertyName, "dxTextLeft" ) == 0 ) {
@@ -700,9 +697,8 @@ namespace App.TextLayout {
             if ( result > 0 ) {
               return result;
             }
-            int textLeft = ParseInt( text );
             // hasTextLeft stops shptxt from applying its default of 80.
-            states[ depth ].TextLeft = EmuToTwips( textLeft );
+            states[ depth ].TextLeft = EmuToTwips( ParseInt( text ) );
             hasTextLeft = true;
           } else if ( CompareKeyword( propertyName, "fFlipH" ) == 0 || CompareKeyword( propertyName, "fRelFlipH" ) == 0 ) {
             result = ReadText( cursor, out text );
