@@ -12,7 +12,7 @@ namespace App.Rendering
 		internal static Color DefaultTextBoxFill = Color.White;
 
 		/// <summary>
-		/// The context passed to ParseRtfToken: the cursor being read.
+		/// The context passed to InsertPicture: the cursor being read.
 		/// </summary>
 		internal static Cursor DefaultContext;
 

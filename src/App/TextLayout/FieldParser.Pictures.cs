@@ -56,7 +56,7 @@ namespace App.TextLayout
 					}
 					if (!IsSet(cursor.States[cursor.Depth].Frame.Options & 8388608))
 					{
-						ParseRtfToken(6, ref cursor.States[cursor.Depth], null, picture, RenderConstants.DefaultContext);
+						InsertPicture(6, ref cursor.States[cursor.Depth], null, picture, RenderConstants.DefaultContext);
 					}
 					else
 					{

@@ -239,12 +239,12 @@ namespace App.TextLayout {
               shapeCreated = true;
               states[ depth ].ShapeFlags |= 1;
               // The shape table is written below at whatever index LayoutState.CurrentShape holds
-              // after ParseRtfToken.
+              // after InsertPicture.
               LayoutState.CurrentShape = states[ depth ].ShapeIndex;
-              // ParseRtfToken works at the cursor depth, so the depth is moved to this shape's
+              // InsertPicture works at the cursor depth, so the depth is moved to this shape's
               // level and put back straight after.
               cursor.Depth = depth;
-              ParseRtfToken( 6, ref cursor.States[ cursor.Depth ], null, buffer, RenderConstants.DefaultContext );
+              InsertPicture( 6, ref cursor.States[ cursor.Depth ], null, buffer, RenderConstants.DefaultContext );
               cursor.Depth = savedDepth;
               shapeApplied = true;
               LayoutState.Shapes[ LayoutState.CurrentShape ].LineColor = states[ depth ].Frame.LineColor;

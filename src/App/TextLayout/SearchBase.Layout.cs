@@ -15,7 +15,7 @@ namespace JkbwinuxfxxSKCnrRLW
 		/// and becomes the current shape; a picture becomes the current object, and one read in a
 		/// shape gets a shape table entry too.
 		/// </summary>
-		internal void ParseRtfToken(int token, ref RenderConstants.CharacterInfo state, object owner, RenderConstants.InputBuffer buffer, RenderConstants.Cursor context)
+		internal void InsertPicture(int token, ref RenderConstants.CharacterInfo state, object owner, RenderConstants.InputBuffer buffer, RenderConstants.Cursor context)
 		{
 			int tile = AllocateTile();
 			if (tile == -1)
